@@ -357,7 +357,7 @@ namespace MsiHelperLib
       {
         // Annotations belong to the old image, so they are cleared before the source changes,
         // without raising HasEdited.
-        RemoveAllPathsFromCanvas(false);
+        ClearCurrentData();
         // Use DeepZoomImageTileSource which works with DZP (MultiScaleImage uses default ImageTileSource when setting Source)
         msi.Source = new DeepZoomImageTileSource(value);
       }
@@ -464,6 +464,8 @@ namespace MsiHelperLib
       dctBrush.Clear();
       UpdateGrid();
       lstLayer.Clear();
+      // Cleared data, or data just rebuilt by Restore, is not rebuilt again on a viewport change.
+      allowChange = false;
     }
 
     bool GeometryInCanvas(Point pt, bool save)

@@ -325,7 +325,7 @@ namespace SlImage.SlSvc_ServiceReference {
             }
             // The completion callback is posted back through the synchronization context captured
             // here, so handlers run on the calling thread, the UI thread when called from there.
-            base.InvokeAsync(this.onBeginBlobContainerUriDelegate, null, this.onEndBlobContainerUriDelegate, this.onBlobContainerUriCompletedDelegate, userState);
+            this.InvokeAsync(this.onBeginBlobContainerUriDelegate, null, this.onEndBlobContainerUriDelegate, this.onBlobContainerUriCompletedDelegate, userState);
         }
         
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -371,7 +371,7 @@ namespace SlImage.SlSvc_ServiceReference {
             if ((this.onBlobsInContainerCompletedDelegate == null)) {
                 this.onBlobsInContainerCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnBlobsInContainerCompleted);
             }
-            base.InvokeAsync(this.onBeginBlobsInContainerDelegate, null, this.onEndBlobsInContainerDelegate, this.onBlobsInContainerCompletedDelegate, userState);
+            this.InvokeAsync(this.onBeginBlobsInContainerDelegate, null, this.onEndBlobsInContainerDelegate, this.onBlobsInContainerCompletedDelegate, userState);
         }
         
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -423,7 +423,7 @@ namespace SlImage.SlSvc_ServiceReference {
                 this.onSaveEditingCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnSaveEditingCompleted);
             }
             // The argument array order must match the indexes read in OnBeginSaveEditing.
-            base.InvokeAsync(this.onBeginSaveEditingDelegate, new object[] {
+            this.InvokeAsync(this.onBeginSaveEditingDelegate, new object[] {
                         blobId,
                         xmlEditing}, this.onEndSaveEditingDelegate, this.onSaveEditingCompletedDelegate, userState);
         }
@@ -474,7 +474,7 @@ namespace SlImage.SlSvc_ServiceReference {
                 this.onLoadEditingCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnLoadEditingCompleted);
             }
             // A one-element array carrying blobId, read back at index 0 by OnBeginLoadEditing.
-            base.InvokeAsync(this.onBeginLoadEditingDelegate, new object[] {
+            this.InvokeAsync(this.onBeginLoadEditingDelegate, new object[] {
                         blobId}, this.onEndLoadEditingDelegate, this.onLoadEditingCompletedDelegate, userState);
         }
 
@@ -513,7 +513,7 @@ namespace SlImage.SlSvc_ServiceReference {
             if ((this.onOpenCompletedDelegate == null)) {
                 this.onOpenCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnOpenCompleted);
             }
-            base.InvokeAsync(this.onBeginOpenDelegate, null, this.onEndOpenDelegate, this.onOpenCompletedDelegate, userState);
+            this.InvokeAsync(this.onBeginOpenDelegate, null, this.onEndOpenDelegate, this.onOpenCompletedDelegate, userState);
         }
         
         private System.IAsyncResult OnBeginClose(object[] inValues, System.AsyncCallback callback, object asyncState) {
@@ -550,7 +550,7 @@ namespace SlImage.SlSvc_ServiceReference {
             if ((this.onCloseCompletedDelegate == null)) {
                 this.onCloseCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnCloseCompleted);
             }
-            base.InvokeAsync(this.onBeginCloseDelegate, null, this.onEndCloseDelegate, this.onCloseCompletedDelegate, userState);
+            this.InvokeAsync(this.onBeginCloseDelegate, null, this.onEndCloseDelegate, this.onCloseCompletedDelegate, userState);
         }
         
         /// <summary>
