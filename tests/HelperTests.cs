@@ -97,7 +97,7 @@ namespace Tests
         }
 
         [Fact]
-        public void L2_ClickZoomsInAndShiftClickOut()
+        public void L2_ClickZoomsInAndShiftClickOutNeverBelowOneTenth()
         {
             WithViewer(v =>
             {
@@ -106,18 +106,8 @@ namespace Tests
                 Assert.Equal(new Point(0.25, 0.125), v.Msi.ViewportOrigin);
                 Keyboard.Modifiers = ModifierKeys.Shift;
                 v.Click(v.Msi, 512, 256);
-                Keyboard.Modifiers = ModifierKeys.None;
                 Assert.Equal(1, v.Msi.ViewportWidth, 10);
-            });
-        }
-
-        [Fact]
-        public void L2_ZoomNeverGoesBelowOneTenth()
-        {
-            WithViewer(v =>
-            {
-                Keyboard.Modifiers = ModifierKeys.Shift;
-                for (int i = 0; i < 6; i++)
+                for (int i = 0; i < 5; i++)
                     v.Click(v.Msi, 100, 100);
                 Keyboard.Modifiers = ModifierKeys.None;
                 Assert.Equal(10, v.Msi.ViewportWidth, 10);

@@ -626,8 +626,8 @@ namespace MsiHelperLib
           memoryStream.Close(); // Close early
 
           // Setting the viewport below raises ViewportChanged. With allowChange true, OnMsiChanged
-          // calls Restore instead of re-transforming the existing paths, so the saved items are
-          // rebuilt only after the new viewport is in place.
+          // calls Restore instead of re-transforming the existing paths; the changes after it
+          // re-transform the rebuilt paths, so the saved items end up under the new viewport.
           allowChange = true;
           // Saved rectangles were measured at the old control width. Scaling by the width ratio
           // makes them fit the current control: saved width 800 and current width 1000 give a

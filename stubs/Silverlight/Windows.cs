@@ -94,7 +94,6 @@ namespace System.Windows
         public double Width { get; set; } = double.NaN;
         public double Height { get; set; } = double.NaN;
         public double ActualWidth { get { return !double.IsNaN(Width) ? Width : (Parent as FrameworkElement)?.ActualWidth ?? 0; } }
-        public double ActualHeight { get { return !double.IsNaN(Height) ? Height : (Parent as FrameworkElement)?.ActualHeight ?? 0; } }
         public Thickness Margin { get; set; }
         public HorizontalAlignment HorizontalAlignment { get; set; }
         public VerticalAlignment VerticalAlignment { get; set; }
@@ -157,8 +156,8 @@ namespace System.Windows
         public System.Windows.Threading.Dispatcher Dispatcher { get { return System.Windows.Threading.Dispatcher.ui; } }
     }
 
-    public enum MessageBoxButton { OK, OKCancel }
-    public enum MessageBoxResult { None, OK, Cancel }
+    public enum MessageBoxButton { OK }
+    public enum MessageBoxResult { OK }
 
     public static class MessageBox
     {
