@@ -20,9 +20,7 @@ namespace System.Windows.Controls
 
         protected override void InsertItem(int index, UIElement item)
         {
-            FrameworkElement child = item as FrameworkElement;
-            if (child != null)
-                child.Parent = owner;
+            owner.Adopt(item);
             base.InsertItem(index, item);
         }
     }
@@ -55,9 +53,7 @@ namespace System.Windows.Controls
             set
             {
                 content = value;
-                FrameworkElement child = value as FrameworkElement;
-                if (child != null)
-                    child.Parent = this;
+                Adopt(value);
             }
         }
     }
@@ -72,9 +68,7 @@ namespace System.Windows.Controls
             set
             {
                 content = value;
-                FrameworkElement child = value as FrameworkElement;
-                if (child != null)
-                    child.Parent = this;
+                Adopt(value);
             }
         }
     }

@@ -106,6 +106,13 @@ namespace System.Windows
             return names.TryGetValue(name, out found) ? found : null;
         }
         internal void RegisterName(string name, object element) { names[name] = element; }
+
+        internal void Adopt(object child)
+        {
+            FrameworkElement element = child as FrameworkElement;
+            if (element != null)
+                element.Parent = this;
+        }
     }
 
     public delegate void StartupEventHandler(object sender, StartupEventArgs e);
