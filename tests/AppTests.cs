@@ -178,6 +178,19 @@ namespace Tests
                 Assert.True(Ui.RunUntil(() => Paths(page).Length == 1));
                 Assert.Equal("Barn", Get<DataGrid>(page, "dgdInfo").ItemsSource.Cast<MsiHelperLib.PathTextualInfo>().Single().Title);
                 Assert.False(save.IsEnabled);
+
+                TextWriter stderr = Console.Error;
+                StringWriter errors = Ui.CaptureErrors();
+                try
+                {
+                    Choose(page, "harbour");
+                    Draw(page, "Pond");
+                    Directory.Delete(folder, true);
+                    save.RaiseClick();
+                    Assert.True(Ui.RunUntil(() => errors.ToString().Contains("Unhandled Error in Silverlight Application ")));
+                    Assert.True(save.IsEnabled);
+                }
+                finally { Console.SetError(stderr); }
             });
         }
 

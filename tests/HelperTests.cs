@@ -125,6 +125,9 @@ namespace Tests
                 Assert.Equal(0.5 - 0.5 / 1.3, v.Msi.ViewportOrigin.X, 10);
                 Assert.True(v.Msi.RaiseMouseWheel(-120));
                 Assert.Equal(1, v.Msi.ViewportWidth, 10);
+                MultiScaleImage msi = new MultiScaleImage { Width = 1024 };
+                new MsiHelper(msi, new Canvas(), new DataGrid());
+                Assert.True(msi.RaiseMouseWheel(120));
             });
         }
 
@@ -325,6 +328,8 @@ namespace Tests
             WithViewer(v =>
             {
                 v.Restore();
+                Viewer.Ok(v.Draw(50, 300, 90, 340), "Roads", "Kiosk");
+                v.Helper.IsEdit = false;
                 v.Msi.RaiseMouseLeftButtonDown(new Point(300, 300));
                 v.Msi.RaiseMouseMove(new Point(350, 320));
                 v.Msi.RaiseMouseLeftButtonUp(new Point(350, 320));
@@ -333,7 +338,7 @@ namespace Tests
                 v.Helper.IsEdit = false;
                 v.Msi.RaiseMouseWheel(120);
                 CompositeTransform expected = v.Helper.MsiTransform;
-                Assert.Equal(3, v.Paths.Length);
+                Assert.Equal(4, v.Paths.Length);
                 foreach (Path path in v.Paths)
                 {
                     CompositeTransform t = (CompositeTransform)path.Data.Transform;

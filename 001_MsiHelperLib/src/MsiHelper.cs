@@ -493,7 +493,7 @@ namespace MsiHelperLib
                   theCanvas.Children.Add(p);
 
                   // For client side event handling only
-                  if (HasEdited != null)
+                  if (HasEdited != null && save)
                     HasEdited(this, EventArgs.Empty);
 
                   p.Data.Transform = MsiTransform;
@@ -744,7 +744,7 @@ namespace MsiHelperLib
 
     bool drawStarted = false;
 
-    bool allowChange = true;
+    bool allowChange = false;
 
     Saved saved = null;
     double restoreActualWidthFactor = 1;

@@ -31,12 +31,14 @@ namespace SlImage
             proxy = new SlSvcClient();
             // Result throws if the call failed, and the exception surfaces on the UI thread; the
             // same holds for the other Completed handlers.
-            proxy.BlobContainerUriCompleted += (sender , e)=> blobContainerUri = e.Result;
+            // The image list is asked for once the container's URI is in, so that no image can be
+            // chosen before its path can be built.
+            proxy.BlobContainerUriCompleted += (sender , e)=> { blobContainerUri = e.Result; proxy.BlobsInContainerAsync(); };
             proxy.BlobsInContainerCompleted += (sender , e)=> cbxBlobToken.ItemsSource = e.Result;
             
             proxy.BlobContainerUriAsync();
-            proxy.BlobsInContainerAsync();
-            proxy.SaveEditingCompleted += (sender, e) => btnSave.IsEnabled = false;
+            // A failed save is thrown like the other failed calls, and Save stays enabled for a retry.
+            proxy.SaveEditingCompleted += (sender, e) => { if (e.Error != null) throw e.Error; btnSave.IsEnabled = false; };
             proxy.LoadEditingCompleted += (sender , e)=>{
 
                 // An empty or null result means no markup has been saved for this image, so
