@@ -169,8 +169,7 @@ namespace MsiHelperLib
                     SelectionChanged(this, new SelectedEventArgs(bItemSelected));
                 }
             };
-          // TimeSpan ticks are 100 ns, so 10*1000*1000 ticks make one second.
-          dispTimer.Interval = new TimeSpan((long)(dispTimetIntervalInSec * 10 * 1000 * 1000));
+          dispTimer.Interval = new TimeSpan((long)(dispTimerIntervalInSec * TimeSpan.TicksPerSecond));
           dispTimer.Tick += delegate(object sender, EventArgs e)
             {
               // Change highlight status
@@ -178,9 +177,9 @@ namespace MsiHelperLib
                 {
                   // The timer runs every 0.1 s, so ticks 1-4 show the highlight and ticks 5-10
                   // show the normal stroke, giving a blink period of about one second.
-                  bool highlight = (++ticks < hightlightInterval);
+                  bool highlight = (++ticks < highlightInterval);
                   Highlight(highlight);
-                  if (ticks == (2 * hightlightInterval))
+                  if (ticks == (2 * highlightInterval))
                     ticks = 0;
                 }
             };
@@ -189,7 +188,7 @@ namespace MsiHelperLib
               CheckBox chkVisible = e.EditingElement as CheckBox;
               if (chkVisible != null)
                 {
-                  PathTextualInfo pathTextualInfo = ((DataGridRow)e.Row).DataContext as PathTextualInfo;
+                  PathTextualInfo pathTextualInfo = e.Row.DataContext as PathTextualInfo;
                   if (pathTextualInfo != null)
                     {
                       pathTextualInfo.Visible = chkVisible.IsChecked.Value;
@@ -408,8 +407,7 @@ namespace MsiHelperLib
       {
         List<Path> lstPath = new List<Path>();
         List<PathTextualInfo> lstSelectedPathTextualInfo =
-          new List<PathTextualInfo>(
-            dgdInfo.SelectedItems.OfType<PathTextualInfo>().ToList());
+          dgdInfo.SelectedItems.OfType<PathTextualInfo>().ToList();
 
         foreach (UIElement uiel in theCanvas.Children)
           {
@@ -586,8 +584,7 @@ namespace MsiHelperLib
     public void RemoveSelected()
     {
       List<PathTextualInfo> lstSelectedPathTextualInfo =
-          new List<PathTextualInfo>(
-            dgdInfo.SelectedItems.OfType<PathTextualInfo>().ToList());
+          dgdInfo.SelectedItems.OfType<PathTextualInfo>().ToList();
 
       foreach (PathTextualInfo item in lstSelectedPathTextualInfo)
         if (item != null)
@@ -760,8 +757,8 @@ namespace MsiHelperLib
     DataGrid dgdInfo = null;
 
     DispatcherTimer dispTimer = new DispatcherTimer();
-    const int hightlightInterval = 5;
-    const double dispTimetIntervalInSec = 0.1;
+    const int highlightInterval = 5;
+    const double dispTimerIntervalInSec = 0.1;
     int ticks = 0;
 
     // Client side custom events
