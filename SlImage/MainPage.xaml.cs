@@ -74,8 +74,8 @@ namespace SlImage
             // The opacity counter holds tenths, so 5 becomes 0.5; btnIncDecOp_Click uses the same
             // scale.
             msiHelper.geometryInfoObj.opacity = defaultOpacity / 10d;
-            msiHelper.geometryInfoObj.strokeBrush = BrushFormComboBoxItem ( cbxStrokeColor.SelectedItem as ComboBoxItem); 
-            msiHelper.geometryInfoObj.fillBrush = BrushFormComboBoxItem(cbxFillColor.SelectedItem as ComboBoxItem); 
+            msiHelper.geometryInfoObj.strokeBrush = BrushFromComboBoxItem ( cbxStrokeColor.SelectedItem as ComboBoxItem); 
+            msiHelper.geometryInfoObj.fillBrush = BrushFromComboBoxItem(cbxFillColor.SelectedItem as ComboBoxItem); 
         } 
                 
         void cbxBlobToken_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -132,8 +132,7 @@ namespace SlImage
         {
             set
             {
-                Visibility visi;
-                visi = btnDecrement.Visibility = btnIncrement.Visibility = txbStrokeThickness.Visibility =
+                btnDecrement.Visibility = btnIncrement.Visibility = txbStrokeThickness.Visibility =
                 btnDecrementOp.Visibility = btnIncrementOp.Visibility = txbOpacity.Visibility =
                 cbxStrokeColor.Visibility = cbxFillColor.Visibility = btnSave.Visibility = btnDelete.Visibility =
                 txbLineThicknessLabel.Visibility = txbLineColorLabel.Visibility = txbFillColorLabel.Visibility =
@@ -154,7 +153,6 @@ namespace SlImage
 
         void btnSave_Click(object sender, RoutedEventArgs e)
         {
-            string editInfo = msiHelper.EditInfoToString;
             string path = string.Format("{0}/{1}.info.xml", blobContainerUri, cbxBlobToken.SelectedValue.ToString());
             proxy.SaveEditingAsync(path, msiHelper.EditInfoToString);           
         }
@@ -225,12 +223,12 @@ namespace SlImage
         } 
         private void cbxStrokeColor_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            msiHelper.geometryInfoObj.strokeBrush = BrushFormComboBoxItem (cbxStrokeColor.SelectedItem as ComboBoxItem);            
+            msiHelper.geometryInfoObj.strokeBrush = BrushFromComboBoxItem (cbxStrokeColor.SelectedItem as ComboBoxItem);            
         }
 
         private void cbxFillColor_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            msiHelper.geometryInfoObj.fillBrush = BrushFormComboBoxItem(cbxFillColor.SelectedItem as ComboBoxItem);            
+            msiHelper.geometryInfoObj.fillBrush = BrushFromComboBoxItem(cbxFillColor.SelectedItem as ComboBoxItem);            
         }
 
         private void btnDelete_Click(object sender, RoutedEventArgs e)
@@ -239,10 +237,10 @@ namespace SlImage
         }
 
 
-        private static System.Windows.Media.Brush BrushFormComboBoxItem(ComboBoxItem item)
+        private static System.Windows.Media.Brush BrushFromComboBoxItem(ComboBoxItem item)
         {
-            string culr = item.Content as string;
-            return new SolidColorBrush(MainPage.ColorFromString(culr));  
+            string strColor = item.Content as string;
+            return new SolidColorBrush(MainPage.ColorFromString(strColor));  
         }
 
        
